@@ -1,0 +1,11 @@
+using UnityEngine;
+
+/// <summary>
+/// OnClick does nothing.
+/// </summary>
+public class ButtonQuit : MonoBehaviour {
+
+    void OnClick() {
+    }
+
+}
