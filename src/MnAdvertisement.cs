@@ -6,7 +6,7 @@ using System.Collections.Generic;
 public class MnAdvertisement : Singleton<MnAdvertisement>
 {
 	static Dictionary<string, string> infoAdvert = new Dictionary<string, string>();
-	string urlPath = "http://www.game-studio.example/ads/ts17.xml";
+	public string urlPath = "http://www.game-studio.example/ads/ts17.xml";
 	string idInterstitialAdvert = "admob";
 	bool isSet;
 

@@ -1,0 +1,8 @@
+using UnityEngine;
+
+public class AssetColor : AssetMain {
+
+    public int price;
+    public Color color;
+
+}
