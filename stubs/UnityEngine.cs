@@ -377,15 +377,15 @@ namespace UnityEngine
                 else timers.Remove(t);
                 t.act();
             }
-            foreach (var c in coroutines.ToArray())
-            {
-                if (!c.owner) coroutines.Remove(c);
-                else if (!(c.routine.Current is YieldInstruction y && y.keepWaiting) && !c.routine.MoveNext()) { c.done = true; coroutines.Remove(c); }
-            }
             foreach (var op in loads.ToArray())
             {
                 if (op.progress < 0.9f) op.progress = Math.Min(0.9f, op.progress + 0.1f);
                 else if (op.allowSceneActivation) { loads.Remove(op); SceneManager.LoadScene(op.scene); op.progress = 1f; op.isDone = true; }
+            }
+            foreach (var c in coroutines.ToArray())
+            {
+                if (!c.owner) coroutines.Remove(c);
+                else if (!(c.routine.Current is YieldInstruction y && y.keepWaiting) && !c.routine.MoveNext()) { c.done = true; coroutines.Remove(c); }
             }
         }
 
