@@ -10,15 +10,35 @@ public class ColorSelect : MonoBehaviour {
     public ColorButton[] colorButtons;
 
     void Awake() {
+        CreateButtons();
     }
 
+    /// <summary>
+    /// Um botão por asset, do prefab, debaixo do grid; guardado no índice do id.
+    /// </summary>
     void CreateButtons() {
+        foreach (AssetMain asset in Singleton<MnAssets>.ins.dbColor.assets) {
+            if (asset == null)
+                continue;
+            GameObject obj = (GameObject) Instantiate(colorButtonPrefab, grid.transform.position, grid.transform.rotation);
+            obj.transform.SetParent(grid.transform);
+            ColorButton button = obj.GetComponent<ColorButton>();
+            button.SetButton(asset.id, (asset as AssetColor).color);
+            button.SetPrice((asset as AssetColor).price);
+            ArrayEx.Set<ColorButton>(ref colorButtons, asset.id, button);
+        }
+        grid.Reposition();
     }
 
     public void UpdateButtons() {
+        foreach (ColorButton button in colorButtons) {
+            if (button)
+                button.UpdateButton();
+        }
     }
 
     public void SelectColor(byte id) {
+        colorButtons[id].Select();
     }
 
 }

@@ -219,6 +219,22 @@ public class MnGarageUI : Singleton<MnGarageUI> {
     #region SelectWheel
 
     public void SelectWheel(byte id) {
+        lastWheel = Singleton<MnAssets>.ins.dbWheel.GetByID(id) as AssetWheel;
+        // Places and components, with the previewed wheel.
+        BuilderData data = new BuilderData(Singleton<MnAssets>.ins.saveAssetBodyCur);
+        data.wheel = lastWheel.id;
+        builderAll.BuildData(data);
+        builderAll.BuildAll();
+        // Select or buy.
+        if (lastWheel.price == 0 || ArrayEx.Get<bool>(Singleton<MnAssets>.ins.saveAssetBodyCur.wheels, lastWheel.id)) {
+            refSelectButton.SetActive(true);
+            Singleton<MnAssets>.ins.saveAssetBodyCur.lastWheel = lastWheel.id;
+        } else {
+            refSelectButton.SetActive(false);
+        }
+        // Price.
+        SetPrice(lastWheel.price);
+        lastMenu = "wheel";
     }
 
     void SetAngle(Vector3 value) {

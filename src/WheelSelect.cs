@@ -10,15 +10,35 @@ public class WheelSelect : MonoBehaviour {
     public WheelButton[] wheelButtons;
 
     void Awake() {
+        CreateButtons();
     }
 
+    /// <summary>
+    /// Um botão por asset, do prefab, debaixo do grid; guardado no índice do id.
+    /// </summary>
     void CreateButtons() {
+        foreach (AssetMain asset in Singleton<MnAssets>.ins.dbWheel.assets) {
+            if (asset == null)
+                continue;
+            GameObject obj = (GameObject) Instantiate(wheelButtonPrefab, grid.transform.position, grid.transform.rotation);
+            obj.transform.SetParent(grid.transform);
+            WheelButton button = obj.GetComponent<WheelButton>();
+            button.SetButton(asset.id, (asset as AssetWheel).spriteName);
+            button.SetPrice((asset as AssetWheel).price);
+            ArrayEx.Set<WheelButton>(ref wheelButtons, asset.id, button);
+        }
+        grid.Reposition();
     }
 
     public void UpdateButtons() {
+        foreach (WheelButton button in wheelButtons) {
+            if (button)
+                button.UpdateButton();
+        }
     }
 
     public void SelectWheel(byte id) {
+        wheelButtons[id].Select();
     }
 
 }
