@@ -16,6 +16,11 @@ public class MnPurchase : Singleton<MnPurchase>
 		base.Awake ();
 	}
 
+	void Start ()
+	{
+		Setup ();
+	}
+
 	public void Setup(){
 		if (isConnected)
 			return;
