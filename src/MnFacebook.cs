@@ -33,9 +33,11 @@ public class MnFacebook : Singleton<MnFacebook> {
     }
 
     public void LikePage() {
+        Application.OpenURL("fb://page/100000000000000");
     }
 
     public void Share() {
+        UM_ShareUtility.FacebookShare(string.Format(Localization.Get("IAmPlaying01"), "#TruckSimulator2017", "http://truckgame.example/ts"));
     }
 
     void OnAuth(FB_LoginResult result) {
