@@ -18,14 +18,15 @@ public class ColorSelect : MonoBehaviour {
     /// </summary>
     void CreateButtons() {
         foreach (AssetMain asset in Singleton<MnAssets>.ins.dbColor.assets) {
-            if (asset == null)
+            AssetColor color = asset as AssetColor;
+            if (color == null)
                 continue;
             GameObject obj = (GameObject) Instantiate(colorButtonPrefab, grid.transform.position, grid.transform.rotation);
             obj.transform.SetParent(grid.transform);
             ColorButton button = obj.GetComponent<ColorButton>();
-            button.SetButton(asset.id, (asset as AssetColor).color);
-            button.SetPrice((asset as AssetColor).price);
-            ArrayEx.Set<ColorButton>(ref colorButtons, asset.id, button);
+            button.SetButton(color.id, color.color);
+            button.SetPrice(color.price);
+            ArrayEx.Set<ColorButton>(ref colorButtons, color.id, button);
         }
         grid.Reposition();
     }

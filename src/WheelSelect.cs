@@ -18,14 +18,15 @@ public class WheelSelect : MonoBehaviour {
     /// </summary>
     void CreateButtons() {
         foreach (AssetMain asset in Singleton<MnAssets>.ins.dbWheel.assets) {
-            if (asset == null)
+            AssetWheel wheel = asset as AssetWheel;
+            if (wheel == null)
                 continue;
             GameObject obj = (GameObject) Instantiate(wheelButtonPrefab, grid.transform.position, grid.transform.rotation);
             obj.transform.SetParent(grid.transform);
             WheelButton button = obj.GetComponent<WheelButton>();
-            button.SetButton(asset.id, (asset as AssetWheel).spriteName);
-            button.SetPrice((asset as AssetWheel).price);
-            ArrayEx.Set<WheelButton>(ref wheelButtons, asset.id, button);
+            button.SetButton(wheel.id, wheel.spriteName);
+            button.SetPrice(wheel.price);
+            ArrayEx.Set<WheelButton>(ref wheelButtons, wheel.id, button);
         }
         grid.Reposition();
     }

@@ -113,8 +113,9 @@ namespace UnityEngine
         public void SendMessage(string methodName, object value = null)
         {
             var args = value == null ? new object[0] : new[] { value };
-            if (!components.ToArray().Aggregate(false, (any, c) => c.Call(methodName, args) | any))
-                Debug.Log("SendMessage " + methodName + " has no receiver!");
+            bool received = false;
+            foreach (var c in components.ToArray()) received |= c.Call(methodName, args);
+            if (!received) Debug.Log("SendMessage " + methodName + " has no receiver!");
         }
 
         public static GameObject Find(string name) => Host.objects.FirstOrDefault(o => o.name == name && o.activeInHierarchy);
