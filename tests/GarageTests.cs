@@ -20,6 +20,7 @@ public class GarageTests
     public void ShowsOneTruckWithItsPriceStateAndPanels()
     {
         var garage = Garage();
+        Assert.True(Shown("TruckCity(Clone)") && Shown("Unlocked") && Shown("ButtonSelect"));
         Send("MnGarageUI", "SwapCar", "1");
         Assert.Equal((1, "5000", 5000), (Trucks, Text("PriceLabel"), garage.lastPrice));
         Assert.True(Shown("TruckHauler(Clone)") && !Shown("Unlocked") && !Shown("ButtonSelect"));
@@ -69,6 +70,9 @@ public class GarageTests
         garage.SelectColor(1);
         Assert.True(Shown("ButtonSelect"));
         Assert.Equal(1, truck.lastColor);
+        garage.SelectColor(2);
+        garage.SelectWheel(0);
+        Assert.Equal(new Color(1, 0, 0), garage.builderAll.paints[0]);
     }
 
     [Fact]

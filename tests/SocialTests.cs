@@ -12,6 +12,7 @@ public class SocialTests
     {
         Boot();
         Send("ButtonUiFrees", "OnClick");
+        Assert.True(Shown("UiFrees"));
         Send("ButtonFreeFacebook", "OnClick");
         Assert.Equal(1, Count("Application.OpenURL fb://page/100000000000000"));
         Assert.False(Singleton<MnFrees>.ins.freeFacebook.enabled);
