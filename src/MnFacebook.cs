@@ -56,6 +56,7 @@ public class MnFacebook : Singleton<MnFacebook> {
     }
 
     void OnLogout() {
+        SPFacebook.OnLogOut -= OnLogout;
         PlayerPrefs.SetInt("LoginFacebook", 0);
         Singleton<MnPlayer>.ins.saveProfile.fbLog = false;
         Singleton<MnPlayer>.ins.Save();

@@ -51,12 +51,11 @@ public class MnUltimate : Singleton<MnUltimate>
 
     private void Init()
     {
-        // When the manager is already initialized, this returns before registering callbacks. This
-        // instance's flags then never change from ad events.
+        // Handlers are attached before Init, so events raised during initialization reach them,
+        // and also when the manager is already initialized.
+        RegisterCallbacks(true);
         if (UM_AdManager.IsInited) return;
         MnDebug.Log("UM_AdManager.Init");
-        // Handlers are attached before Init, so events raised during initialization reach them.
-        RegisterCallbacks(true);
         UM_AdManager.Init();
     }
 

@@ -67,6 +67,18 @@ public class AdsTests
     }
 
     [Fact]
+    public void AnUltimateInstanceStartedAfterTheAdManagerStillShowsInterstitials()
+    {
+        Boot();
+        Object.Destroy(GameObject.Find("MnUltimate"));
+        new GameObject("MnUltimate").AddComponent<MnUltimate>();
+        Host.Frame();
+        Send("MnUltimate", "LoadInterstitialAd");
+        Send("MnUltimate", "ShowInterstitialAd");
+        Assert.Equal(1, Count("UM_AdManager: ShowInterstitialAd"));
+    }
+
+    [Fact]
     public void BannersHideOnTheLoadingScreenAndTheAdmobOneIsCreatedOnce()
     {
         Boot();
