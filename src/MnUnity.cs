@@ -2,15 +2,6 @@ using UnityEngine;
 using UnityEngine.Advertisements;
 using UnityEngine.SceneManagement;
 
-public class ButtonWatchVideo : MonoBehaviour
-{
-    void OnClick()
-    {
-        MnActions.ins.Clean();
-        MnUnity.ins.TryShowRewarded(500);
-    }
-}
-
 public class MnUnity : Singleton<MnUnity>
 {
     bool isDefaultShown;
